@@ -62,7 +62,7 @@ namespace SyraVik
             else if (localitateUpper.StartsWith("SAT ") && localitateUpper.Contains("MUN."))
                 localitate = localitateUpper.Split(new string[] { "MUN." }, StringSplitOptions.RemoveEmptyEntries)[1].Trim();
             else
-                localitate = localitateUpper.Replace("ORS.", "").Replace("MUN.", "").Replace("COM", "").Trim();
+                localitate = localitateUpper.Replace("ORS.", "").Replace("MUN.", "").Replace("COM.", "").Trim();
 
             // Sector names become "BUCURESTI SECTOR n", removing any Bucharest text already
             // present.

@@ -107,6 +107,8 @@ namespace SyraVik.Tests
         [InlineData("Sat Ciolpani Com. Ciolpani", "CIOLPANI")]
         [InlineData("Sat Mărgineni Mun. Bacău", "BACAU")]
         [InlineData("Orș. Buftea", "BUFTEA")]
+        [InlineData("Com. Snagov", "SNAGOV")]
+        [InlineData("Comarnic", "COMARNIC")]
         [InlineData("Sector 2 București", "BUCURESTI SECTOR 2")]
         public void GetLocalitateDropsTheMarkers(string localitate, string asteptat)
         {
