@@ -14,16 +14,12 @@
 /* The top-level window (a child of the root window) whose name equals windowName, or 0. */
 intptr_t FindWindow(const char *className, const char *windowName)
 {
-    Display *display = XOpenDisplay(NULL);
+    Display *display;
     Window rootReturn, parentReturn, *children = NULL, found = 0;
     unsigned int count = 0, i;
     (void)className;
-    if (display == NULL || windowName == NULL)
-    {
-        if (display != NULL)
-            XCloseDisplay(display);
+    if (windowName == NULL || (display = XOpenDisplay(NULL)) == NULL)
         return 0;
-    }
     if (XQueryTree(display, DefaultRootWindow(display), &rootReturn, &parentReturn, &children, &count))
     {
         for (i = 0; i < count && found == 0; i++)
