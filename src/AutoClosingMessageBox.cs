@@ -58,6 +58,9 @@ namespace SyraVik
                     dgresult = MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
+            // When the user closes the box first, its timer stops here, so it can't close a later box
+            // with the same caption.
+            _timeoutTimer.Dispose();
 
             // A timeout counts as consent even when the box offered Cancel.
             continua = iesefortat || dgresult == DialogResult.OK;

@@ -121,10 +121,10 @@ namespace SyraVik
                     "Ò", "Ó", "Ô", "Õ", "Ö", "Ø", "Ō", "Ŏ", "Ő", "Ο", "Ό", "О", "Ӧ", "Ө", "Ӫ", "Ҩ" });
 
              diacritics.Add("p", new string[] {
-                    "π", "п", "р", "ҏ" });
+                    "π", "п", "ҏ" });
 
              diacritics.Add("P", new string[] {
-                    "Π", "П", "Р", "Ҏ" });
+                    "Π", "П", "Ҏ" });
 
              diacritics.Add("q", new string[] {
                     "қ", "ҟ", "ӄ" });
@@ -133,10 +133,10 @@ namespace SyraVik
                     "Қ", "Ҟ", "Ӄ" });
 
              diacritics.Add("r", new string[] {
-                    "ŕ", "ŗ", "ř", "ρ" });
+                    "ŕ", "ŗ", "ř", "ρ", "р" });
 
              diacritics.Add("R", new string[] {
-                    "Ŕ", "Ŗ", "Ř", "Ρ" });
+                    "Ŕ", "Ŗ", "Ř", "Ρ", "Р" });
 
              diacritics.Add("s", new string[] {
                     "ș", "ś", "ŝ", "ş", "š", "ſ", "σ", "ς", "с", "ҫ" });

@@ -113,7 +113,7 @@ public static class Functions
     {
 		// Each inner exception of an AggregateException is reported in full, one after another.
 		if (ex is AggregateException)
-			return (ex as AggregateException).InnerExceptions.GetFullErrorMessage();
+			return (ex as AggregateException).InnerExceptions.GetFullErrorMessage(includeStack);
 		List<string> messages = new List<string>();
 		messages.Add(ex.Message);
 		// Stack traces appear only on .NET Framework 4.x, and only when includeStack is set or
