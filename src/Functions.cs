@@ -40,10 +40,9 @@ public static class Functions
 		while (secret.Length < encodedString.Length)
 			secret += secret;
 		List<char> encoded = encodedString.ToList();
-		int secretLength = secret.Length;
 		for (int i = 0; i < encodedString.Length; i++)
 		{
-			encoded[i] -= (char)(secret[i]);
+			encoded[i] -= secret[i];
 		}
 		return string.Join ("", encoded);
 	}
@@ -55,12 +54,11 @@ public static class Functions
 		while (secret.Length < plainText.Length)
 			secret += secret;
 		List<char> encoded = plainText.ToList();
-		int secretLength = secret.Length;
 		for (int i = 0; i < plainText.Length; i++)
 		{
 			// Character addition wraps at 16 bits; for example, 'A' (65) plus 'b' (98) gives the
 			// character 163.
-			encoded[i] += (char)(secret[i]);
+			encoded[i] += secret[i];
 		}
 		return string.Join("", encoded);
 	}
