@@ -123,8 +123,7 @@ public static class Functions
 		Exception innerEx = ex.InnerException;
 		while (innerEx != null)
 		{
-			string newMessage = innerEx.Message;
-			messages.Add(newMessage);
+			messages.Add(innerEx.Message);
 			if (messages.Any() && !string.IsNullOrEmpty(innerEx.StackTrace) && includeStackHere)
 				messages.Add("STACK TRACE" + Environment.NewLine + innerEx.StackTrace);
 			innerEx = innerEx.InnerException;
@@ -138,8 +137,7 @@ public static class Functions
 
 		foreach (Exception ex in lEx)
         {
-			string exError = ex.GetFullErrorMessage(includeStack);
-			messages.Add(exError);
+			messages.Add(ex.GetFullErrorMessage(includeStack));
 		}
 		return string.Join(Environment.NewLine, messages);
 	}

@@ -20,9 +20,7 @@ namespace SyraVik
         {
             try
             {
-                var res = JsonConvert.DeserializeObject<ResponseTertMFinante>(jsonData);
-
-                return res;
+                return JsonConvert.DeserializeObject<ResponseTertMFinante>(jsonData);
             }
             catch (Exception e)
             {
