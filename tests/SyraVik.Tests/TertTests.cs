@@ -18,9 +18,9 @@ namespace SyraVik.Tests
             ""adresa_domiciliu_fiscal"":{""ddenumire_Localitate"":""Mun. Cluj-Napoca"",""dcod_Postal"":""400001""}}],
             ""notFound"":[]}";
 
-        static Tert Sediu(string localitate, string judet = "Ilfov")
+        static Tert Sediu(string localitate)
         {
-            string reply = "{\"found\":[{\"adresa_sediu_social\":{\"sdenumire_Localitate\":\"" + localitate + "\",\"sdenumire_Judet\":\"" + judet + "\"}}]}";
+            string reply = "{\"found\":[{\"adresa_sediu_social\":{\"sdenumire_Localitate\":\"" + localitate + "\"}}]}";
             return ResponseTertMFinante.Parse(reply).Found.Single();
         }
 
